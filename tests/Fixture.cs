@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Web;
+using Dot.StreamObject;
+using Ixlelin.Framework.Util;
+using Ixlelin.UserPanel;
+using Mono.Data.Sqlite;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace UID02605A.Tests
+{
+	/// <summary>
+	/// Each test starts on the tables of the shipped SQL files, made anew in the file that the
+	/// tests' config names; the model is set up as UID02605AUI.Process sets it up, and the page is
+	/// run as its handler runs it.
+	/// </summary>
+	public abstract class Fixture : IDisposable
+	{
+		StreamContext _Trans;
+
+		protected Fixture()
+		{
+			string tables = string.Concat(Query("SELECT name FROM sqlite_master WHERE type = 'table'").Select(t => "DROP TABLE " + t + ";"));
+			Sql(tables + File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "framework.sql"))
+				+ File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UID02605A.sql")));
+		}
+
+		public void Dispose()
+		{
+			_Trans?.Close();
+		}
+
+		protected static void Sql(string sql)
+		{
+			using (SqliteConnection connection = Connect())
+			using (SqliteCommand command = new SqliteCommand(sql, connection))
+			{
+				command.ExecuteNonQuery();
+			}
+		}
+
+		protected static string[] Query(string sql)
+		{
+			using (SqliteConnection connection = Connect())
+			using (SqliteCommand command = new SqliteCommand(sql, connection))
+			using (SqliteDataReader reader = command.ExecuteReader())
+			{
+				return Enumerable.Range(0, int.MaxValue).TakeWhile(i => reader.Read()).Select(i => Convert.ToString(reader.GetValue(0))).ToArray();
+			}
+		}
+
+		/// <summary>
+		/// Adds ZNCOMHDM rows "CODE:NAME1[:SECURITY_RIGHT]".
+		/// </summary>
+		protected static void Rows(params string[] rows)
+		{
+			Sql(string.Concat(rows.Select(r => r.Split(':')).Select(r => "INSERT INTO ZNCOMHDM (COMBO_CODE, COMBO_NAME1, ZSECURITY_RIGHT) VALUES ('"
+				+ r[0] + "', '" + r[1] + "', " + (r.Length > 2 ? r[2] : "0") + ");")));
+		}
+
+		protected UID02605AM Model(string cLOGON_ID = "DEMO")
+		{
+			_Trans?.Close();
+			_Trans = new StreamContext(ZZGeneral.DbName()) { Writeable = true };
+			UID02605AM model = new UID02605AM { Trans = _Trans, ZZLiveBlock = "DEMO", ZZLOGON_ID = cLOGON_ID };
+			model.Initialize();
+			return model;
+		}
+
+		/// <summary>
+		/// The page for a request with these values (the demo session's key added).
+		/// </summary>
+		protected static string Page(string query)
+		{
+			StringWriter writer = new StringWriter();
+			HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/UID02605A.aspx", "ZZLiveBlock=DEMO&" + query), new HttpResponse(writer));
+			new UID02605AHandler().ProcessRequest(HttpContext.Current);
+			return writer.ToString();
+		}
+
+		static SqliteConnection Connect()
+		{
+			SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ZZGeneral.DbName()) + ";Default Timeout=30");
+			connection.Open();
+			return connection;
+		}
+	}
+}
