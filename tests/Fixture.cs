@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web;
 using Dot.StreamObject;
 using Ixlelin.Framework.Util;
@@ -32,8 +33,12 @@ namespace UID02605A.Tests
 			_Trans?.Close();
 		}
 
-		protected static void Sql(string sql)
+		/// <summary>
+		/// Runs SQL on its own connection, once the model's transaction is closed.
+		/// </summary>
+		protected void Sql(string sql)
 		{
+			Dispose();
 			using (SqliteConnection connection = Connect())
 			using (SqliteCommand command = new SqliteCommand(sql, connection))
 			{
@@ -54,7 +59,7 @@ namespace UID02605A.Tests
 		/// <summary>
 		/// Adds ZNCOMHDM rows "CODE:NAME1[:SECURITY_RIGHT]".
 		/// </summary>
-		protected static void Rows(params string[] rows)
+		protected void Rows(params string[] rows)
 		{
 			Sql(string.Concat(rows.Select(r => r.Split(':')).Select(r => "INSERT INTO ZNCOMHDM (COMBO_CODE, COMBO_NAME1, ZSECURITY_RIGHT) VALUES ('"
 				+ r[0] + "', '" + r[1] + "', " + (r.Length > 2 ? r[2] : "0") + ");")));
@@ -62,7 +67,7 @@ namespace UID02605A.Tests
 
 		protected UID02605AM Model(string cLOGON_ID = "DEMO")
 		{
-			_Trans?.Close();
+			Dispose();
 			_Trans = new StreamContext(ZZGeneral.DbName()) { Writeable = true };
 			UID02605AM model = new UID02605AM { Trans = _Trans, ZZLiveBlock = "DEMO", ZZLOGON_ID = cLOGON_ID };
 			model.Initialize();
@@ -78,6 +83,22 @@ namespace UID02605A.Tests
 			HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/UID02605A.aspx", "ZZLiveBlock=DEMO&" + query), new HttpResponse(writer));
 			new UID02605AHandler().ProcessRequest(HttpContext.Current);
 			return writer.ToString();
+		}
+
+		/// <summary>
+		/// The value of the page's input of that name.
+		/// </summary>
+		protected static string Field(string html, string name)
+		{
+			return HttpUtility.HtmlDecode(Regex.Match(html, "name=\"" + Regex.Escape(name) + "\" value=\"([^\"]*)\"").Groups[1].Value);
+		}
+
+		/// <summary>
+		/// The codes of the list's rows, in the page's order.
+		/// </summary>
+		protected static string[] Listed(string html)
+		{
+			return Regex.Matches(html, "PICKUP[^>]*><td>([^<]*)</td>").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
 		}
 
 		static SqliteConnection Connect()
