@@ -113,12 +113,10 @@ namespace Ixlelin.Framework
 
 		public void LoadCaption()
 		{
-			StreamContext trans = new StreamContext(DbName);
-			foreach (VContexts row in trans.Rows("SELECT UID_CODE, LABEL_ID, CAPTION FROM ZZCAPTION"))
+			foreach (VContexts row in new StreamContext(DbName).Rows("SELECT UID_CODE, LABEL_ID, CAPTION FROM ZZCAPTION"))
 			{
 				_Captions[row.getValue("UID_CODE") + "." + row.getValue("LABEL_ID")] = row.getValue("CAPTION");
 			}
-			trans.Close();
 		}
 
 		/// <summary>
@@ -150,10 +148,7 @@ namespace Ixlelin.Framework
 		{
 			get
 			{
-				StreamContext trans = new StreamContext(DbName);
-				VContexts row = trans.Rows("SELECT LOGON_ID, LOGON_LANG FROM ZZLIVE WHERE LIVE_BLOCK = @p0", cZZLiveBlock).FirstOrDefault();
-				trans.Close();
-				return row ?? new VContexts();
+				return new StreamContext(DbName).Rows("SELECT LOGON_ID, LOGON_LANG FROM ZZLIVE WHERE LIVE_BLOCK = @p0", cZZLiveBlock).FirstOrDefault() ?? new VContexts();
 			}
 		}
 	}

@@ -80,9 +80,10 @@ namespace Dot.StreamObject
 	}
 
 	/// <summary>
-	/// One connection to the SQLite file that DbName names (relative to the application's folder).
+	/// A connection to the SQLite file that DbName names (relative to the application's folder).
 	/// While Writeable, the work runs in a transaction that Commit or RollBack ends; the next call
-	/// after either opens a new one, and Close rolls back what was not committed.
+	/// after either opens a new one, and Close rolls back what was not committed. Outside a
+	/// transaction the connection closes after each statement.
 	/// </summary>
 	public class StreamContext
 	{
@@ -216,14 +217,26 @@ namespace Dot.StreamObject
 					rows.Add(row);
 				}
 			}
+			CloseIdle();
 			return rows;
 		}
 
 		internal int Execute(string sql, IList<object> values)
 		{
+			int count;
 			using (SqliteCommand command = Command(sql, values))
 			{
-				return command.ExecuteNonQuery();
+				count = command.ExecuteNonQuery();
+			}
+			CloseIdle();
+			return count;
+		}
+
+		void CloseIdle()
+		{
+			if (_Transaction == null)
+			{
+				Close();
 			}
 		}
 

@@ -3,6 +3,7 @@
 // posting back to the page, with its toolbar, messages, form, quick lookup and list.
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Web;
 using System.Web.UI;
@@ -152,7 +153,7 @@ namespace Ixlelin.Framework.UI
 		public VContexts getVContexts(string cUID_CODE, string key)
 		{
 			VContexts values = new VContexts();
-			var pairs = HttpUtility.ParseQueryString(this[cUID_CODE, key]);
+			NameValueCollection pairs = HttpUtility.ParseQueryString(this[cUID_CODE, key]);
 			foreach (string name in pairs.AllKeys.Where(k => k != null))
 			{
 				values[name] = pairs[name];

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -52,7 +53,12 @@ namespace UID02605A.Tests
 			using (SqliteCommand command = new SqliteCommand(sql, connection))
 			using (SqliteDataReader reader = command.ExecuteReader())
 			{
-				return Enumerable.Range(0, int.MaxValue).TakeWhile(i => reader.Read()).Select(i => Convert.ToString(reader.GetValue(0))).ToArray();
+				List<string> values = new List<string>();
+				while (reader.Read())
+				{
+					values.Add(Convert.ToString(reader.GetValue(0)));
+				}
+				return values.ToArray();
 			}
 		}
 
