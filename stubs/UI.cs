@@ -198,7 +198,8 @@ namespace Ixlelin.Framework.UI
 	}
 
 	/// <summary>
-	/// The page: OnInit hands the request to its parts; Render writes the one form that posts back.
+	/// The page: OnInit hands the request to its panels, lookup and form (the view hands it to the
+	/// list itself); Render writes the one form that posts back.
 	/// </summary>
 	public class Window
 	{
@@ -262,7 +263,6 @@ namespace Ixlelin.Framework.UI
 			_Panels.OnInit(objHttpContext.Request);
 			_Lookup?.OnInit(objHttpContext.Request);
 			_Form?.OnInit(objHttpContext.Request);
-			_List?.OnInit(objHttpContext);
 		}
 
 		/// <summary>
