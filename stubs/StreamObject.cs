@@ -221,15 +221,13 @@ namespace Dot.StreamObject
 			return rows;
 		}
 
-		internal int Execute(string sql, IList<object> values)
+		internal void Execute(string sql, IList<object> values)
 		{
-			int count;
 			using (SqliteCommand command = Command(sql, values))
 			{
-				count = command.ExecuteNonQuery();
+				command.ExecuteNonQuery();
 			}
 			CloseIdle();
-			return count;
 		}
 
 		void CloseIdle()
