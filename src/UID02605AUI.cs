@@ -110,7 +110,7 @@ namespace Ixlelin.UserPanel
 					_XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "COMBO_CODE";
 
 					_UID02605AV.ZZPanels["UID02605A", "lookup"] = _UID02605AV.ZZLookup;
-					_UID02605AV.ZZPanels["UID02605A", "column"] = _UID02605AV.ZZLookup;
+					_UID02605AV.ZZPanels["UID02605A", "column"] = "COMBO_CODE";
 				}
 			}
 			else if (cDefined_Code == "PICKUP")
@@ -346,7 +346,7 @@ namespace Ixlelin.UserPanel
 			}
 			catch(LogisticException ex)
 			{
-				// Business exceptions are shown to the user. Any other exception is only logged.
+				// Business exceptions are shown to the user as they are.
 				_UID02605AV.Exceptions.Add(ex);
 
 				ZZTrace.Error(ZFILE_NAME, ex);
@@ -364,14 +364,19 @@ namespace Ixlelin.UserPanel
 			}
 			catch(Exception ex)
 			{
+				// Any other exception is shown by its message, so a failed request is not taken
+				// for a success.
+				_UID02605AV.Exceptions.Add(new LogisticException("UID02605A", ex.Message, ""));
+
 				ZZTrace.Error(ZFILE_NAME, ex);
 
 				try
 				{
 					Trans.RollBack();
 				}
-				catch
+				catch(Exception exx)
 				{
+					ZZTrace.Error(ZFILE_NAME, exx);
 				}
 			}
 			finally

@@ -106,6 +106,8 @@ namespace UID02605A.Tests
 			Spliter key = new Spliter(found.Wxf.Rows[1].getValue("PK_DATA")) { DecodeBase64 = true };
 			key.Split();
 			Assert.Equal("A2", key["COMBO_CODE"]);
+			Rows(Enumerable.Range(10, 12).Select(i => "C" + i + ":Cherry").ToArray());
+			Assert.Equal(12, Model().Search(new XEventArgs { Top = 11 }, Entity()).Wxf.Rows.Count);
 		}
 
 		[Fact]

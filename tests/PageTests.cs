@@ -49,6 +49,9 @@ namespace UID02605A.Tests
 			string html = Page(POST + "ZZEventArgs=DELETE&Txt_ZNCOMHDM_COMBO_CODE=A1&Txt_ZNCOMHDM_COMBO_NAME1=Alpha");
 			Assert.Equal("B2", Field(html, "Txt_ZNCOMHDM_COMBO_CODE"));
 			Assert.Equal(new[] { "B2", "B2" }, Query("SELECT COMBO_CODE FROM ZNCOMHDM UNION ALL SELECT COMBO_CODE FROM ZNCOMDTM"));
+			Sql("DROP TABLE ZNCOMDTM");
+			Assert.Contains("<li>UID02605A: ", Page(POST + "ZZEventArgs=DELETE&Txt_ZNCOMHDM_COMBO_CODE=B2&Txt_ZNCOMHDM_COMBO_NAME1=Beta"));
+			Assert.Equal(new[] { "B2" }, Query("SELECT COMBO_CODE FROM ZNCOMHDM"));
 		}
 
 		[Fact]
@@ -98,14 +101,25 @@ namespace UID02605A.Tests
 		public void ActiveTab_restores_the_lookup_column_and_record_that_the_panels_carry()
 		{
 			Rows("A1:Apple", "B2:Banana", "C3:Mango");
-			string html = Page(POST + "ZZEventArgs=RETRIEVE;LOOKUP&Txt_Quick_Field=ZNCOMHDM.COMBO_NAME1&Txt_Quick_Data=an");
-			string panels = string.Join("&", Regex.Matches(html, "name=\"(ZZPNL[^\"]*)\" value=\"([^\"]*)\"").Cast<Match>()
-				.Select(m => m.Groups[1].Value + "=" + HttpUtility.UrlEncode(HttpUtility.HtmlDecode(m.Groups[2].Value))));
-			html = Page(POST + "ZZEventArgs=RETRIEVE;ACTIVETAB&Txt_ZNCOMHDM_COMBO_CODE=A1&" + panels);
+			string html = ActiveTab("Txt_Quick_Field=ZNCOMHDM.COMBO_NAME1&Txt_Quick_Data=an");
 			Assert.Equal("Banana", Field(html, "Txt_ZNCOMHDM_COMBO_NAME1"));
 			Assert.Equal("an", Field(html, "Txt_Quick_Data"));
 			Assert.Equal("ZNCOMHDM.COMBO_NAME1", Field(html, "Txt_Quick_Field"));
 			Assert.Equal(new[] { "B2", "C3" }, Listed(html));
+			html = ActiveTab("Txt_Quick_Data=3");
+			Assert.Equal("COMBO_CODE", Field(html, "Txt_Quick_Field"));
+			Assert.Equal(new[] { "C3" }, Listed(html));
+		}
+
+		/// <summary>
+		/// RETRIEVE;ACTIVETAB with the panels that a lookup with these values left on the page.
+		/// </summary>
+		static string ActiveTab(string lookup)
+		{
+			string html = Page(POST + "ZZEventArgs=RETRIEVE;LOOKUP&" + lookup);
+			string panels = string.Join("&", Regex.Matches(html, "name=\"(ZZPNL[^\"]*)\" value=\"([^\"]*)\"").Cast<Match>()
+				.Select(m => m.Groups[1].Value + "=" + HttpUtility.UrlEncode(HttpUtility.HtmlDecode(m.Groups[2].Value))));
+			return Page(POST + "ZZEventArgs=RETRIEVE;ACTIVETAB&Txt_ZNCOMHDM_COMBO_CODE=A1&" + panels);
 		}
 	}
 }
