@@ -111,7 +111,7 @@ namespace Ixlelin.UserPanel
             oZZQLite.Make();
             QueryRows rows = new QueryRows(base.Trans);
             rows.CommandText = oZZQLite.SQLStatement;
-            rows.Top = objEventArgs.Top + 1;
+            rows.Top = statement.Restrict;
             rows.Open();
             Wxf wxf = new Wxf();
             wxf.XDeclareStart();
