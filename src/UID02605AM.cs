@@ -125,25 +125,25 @@ namespace Ixlelin.UserPanel
             };
             while (!rows.EOF)
             {
-                string str = "";
+                string pkData = "";
                 wxf.AddNew();
                 int index = 0;
                 foreach (AttributeMapping mapping in oZZQLite.AttributeMappings)
                 {
-                    object obj2 = rows[index];
-                    wxf[mapping.Name] = obj2;
+                    object value = rows[index];
+                    wxf[mapping.Name] = value;
                     zzcolumn.getDefault(mapping.TableName, mapping.ColumnName);
                     if (zzcolumn.PK_COLUMN_BIT)
                     {
-                        if (str != "")
+                        if (pkData != "")
                         {
-                            str = str + "|";
+                            pkData = pkData + "|";
                         }
-                        str = str + ZZGeneral.Base64Encoder(mapping.ColumnName + "=" + obj2);
+                        pkData = pkData + ZZGeneral.Base64Encoder(mapping.ColumnName + "=" + value);
                     }
                     index++;
                 }
-                wxf.PK_DATA = str;
+                wxf.PK_DATA = pkData;
                 wxf.Update();
                 rows.MoveNext();
             }
@@ -163,21 +163,21 @@ namespace Ixlelin.UserPanel
                 Top = objEventArgs.Top
             };
             this.objCondition = objRetrieve.NewCondition();
-            bool flag = this._Setting.getBoolean("ZZOrderByAsc", "YES");
+            bool ascending = this._Setting.getBoolean("ZZOrderByAsc", "YES");
             switch (objEventArgs.UDEF_CODE)
             {
                 case "FIRST":
-                    objRetrieve.OrderBy("COMBO_CODE", flag);
+                    objRetrieve.OrderBy("COMBO_CODE", ascending);
                     break;
 
                 case "LAST":
-                    objRetrieve.OrderBy("COMBO_CODE", !flag);
+                    objRetrieve.OrderBy("COMBO_CODE", !ascending);
                     break;
 
                 case "NEXT":
                     if (_Entity.P_DATA != "")
                     {
-                        if (flag)
+                        if (ascending)
                         {
                             this.objCondition.GreaterThan("COMBO_CODE", _Entity.P_DATA);
                         }
@@ -186,7 +186,7 @@ namespace Ixlelin.UserPanel
                             this.objCondition.LessThan("COMBO_CODE", _Entity.P_DATA);
                         }
                     }
-                    else if (flag)
+                    else if (ascending)
                     {
                         this.objCondition.GreaterThan("COMBO_CODE", _Entity.COMBO_CODE);
                     }
@@ -194,11 +194,11 @@ namespace Ixlelin.UserPanel
                     {
                         this.objCondition.LessThan("COMBO_CODE", _Entity.COMBO_CODE);
                     }
-                    objRetrieve.OrderBy("COMBO_CODE", flag);
+                    objRetrieve.OrderBy("COMBO_CODE", ascending);
                     break;
 
                 case "PREV":
-                    if (flag)
+                    if (ascending)
                     {
                         this.objCondition.LessThan("COMBO_CODE", _Entity.COMBO_CODE);
                     }
@@ -206,34 +206,33 @@ namespace Ixlelin.UserPanel
                     {
                         this.objCondition.GreaterThan("COMBO_CODE", _Entity.COMBO_CODE);
                     }
-                    objRetrieve.OrderBy("COMBO_CODE", !flag);
+                    objRetrieve.OrderBy("COMBO_CODE", !ascending);
                     break;
 
                 case "CANCEL":
-                    objRetrieve.OrderBy("COMBO_CODE", flag);
+                    objRetrieve.OrderBy("COMBO_CODE", ascending);
                     break;
 
                 case "LOOKUP":
                 {
                     ZZTrace.Debug(ZFILE_NAME, "...LOOKUP_COLUMN_NAME...[" + objEventArgs.Data["LOOKUP_COLUMN_NAME"], new object[0]);
                     ZZTrace.Debug(ZFILE_NAME, "...LOOKUP_DATA...[" + objEventArgs.Data["LOOKUP_DATA"], new object[0]);
-                    string key = objEventArgs.Data["LOOKUP_COLUMN_NAME"];
-                    string str2 = objEventArgs.Data["LOOKUP_DATA"];
-                    key = key + ";";
-                    foreach (string str3 in key.Split(new char[] { ';' }))
+                    string columnNames = objEventArgs.Data["LOOKUP_COLUMN_NAME"];
+                    string lookupData = objEventArgs.Data["LOOKUP_DATA"];
+                    columnNames = columnNames + ";";
+                    foreach (string propertyName in columnNames.Split(new char[] { ';' }))
                     {
-                        string propertyName = str3;
                         if (objEventArgs.Data.Count > 1)
                         {
                             Condition cDtl = this.objCondition.NewCondition();
-                            cDtl.Expression(propertyName, str2);
+                            cDtl.Expression(propertyName, lookupData);
                         }
                         else
                         {
-                            this.objCondition.Expression(propertyName, str2);
+                            this.objCondition.Expression(propertyName, lookupData);
                         }
                     }
-                    objRetrieve.OrderBy("COMBO_CODE", flag);
+                    objRetrieve.OrderBy("COMBO_CODE", ascending);
                     break;
                 }
                 case "ACTIVETAB":
@@ -241,7 +240,7 @@ namespace Ixlelin.UserPanel
                     {
                         this.objCondition.Equals("COMBO_CODE", _Entity.COMBO_CODE);
                     }
-                    objRetrieve.OrderBy("COMBO_CODE", flag);
+                    objRetrieve.OrderBy("COMBO_CODE", ascending);
                     break;
 
                 default:
@@ -249,36 +248,36 @@ namespace Ixlelin.UserPanel
                     {
                         this.objCondition.Equals("COMBO_CODE", _Entity.COMBO_CODE);
                     }
-                    objRetrieve.OrderBy("COMBO_CODE", flag);
+                    objRetrieve.OrderBy("COMBO_CODE", ascending);
                     break;
             }
             this._DataPermission.AccessCondition(this.objCondition);
-            List<ZNCOMHDMEntity> list2 = base.Trans.RetrieveEntitys<ZNCOMHDMEntity>(objRetrieve);
-            ZZTrace.Debug(ZFILE_NAME, "...123456...[" + list2.Count, new object[0]);
-            if ((list2.Count == 0) && (objEventArgs.UDEF_CODE == "NEXT"))
+            List<ZNCOMHDMEntity> list = base.Trans.RetrieveEntitys<ZNCOMHDMEntity>(objRetrieve);
+            ZZTrace.Debug(ZFILE_NAME, "...123456...[" + list.Count, new object[0]);
+            if ((list.Count == 0) && (objEventArgs.UDEF_CODE == "NEXT"))
             {
                 _Entity.Exceptions.Add(new LogisticException("COMBO_CODE", "DataEOF", "DataEOF"));
                 return _Entity;
             }
-            if ((list2.Count == 0) && (objEventArgs.UDEF_CODE == "PREV"))
+            if ((list.Count == 0) && (objEventArgs.UDEF_CODE == "PREV"))
             {
                 _Entity.Exceptions.Add(new LogisticException("COMBO_CODE", "DataBOF", "DataBOF"));
                 return _Entity;
             }
-            if ((list2.Count == 0) && ((objEventArgs.UDEF_CODE == "FIRST") || (objEventArgs.UDEF_CODE == "LAST")))
+            if ((list.Count == 0) && ((objEventArgs.UDEF_CODE == "FIRST") || (objEventArgs.UDEF_CODE == "LAST")))
             {
                 _Entity.Exceptions.Add(new LogisticException("COMBO_CODE", "DataBlank", "DataBlank"));
                 return _Entity;
             }
-            if ((list2.Count == 0) && (objEventArgs.UDEF_CODE == "LOOKUP"))
+            if ((list.Count == 0) && (objEventArgs.UDEF_CODE == "LOOKUP"))
             {
                 return _Entity;
             }
-            if ((list2.Count == 0) && (objEventArgs.UDEF_CODE == "ACTIVETAB"))
+            if ((list.Count == 0) && (objEventArgs.UDEF_CODE == "ACTIVETAB"))
             {
                 return _Entity;
             }
-            if (list2.Count == 0)
+            if (list.Count == 0)
             {
                 if (objEventArgs.UDEF_CODE == "CANCEL")
                 {
@@ -286,23 +285,23 @@ namespace Ixlelin.UserPanel
                 }
                 return _Entity;
             }
-            ZNCOMHDMEntity entity4 = list2[0];
+            ZNCOMHDMEntity entity = list[0];
             ZZTrace.IXLELIN_DEBUG_LOG = true;
-            _Entity.COMBO_CODE = entity4.COMBO_CODE;
-            _Entity.COMBO_NAME1 = entity4.COMBO_NAME1;
-            _Entity.COMBO_NAME2 = entity4.COMBO_NAME2;
-            _Entity.COMBO_NAME3 = entity4.COMBO_NAME3;
-            _Entity.COMBO_NAME4 = entity4.COMBO_NAME4;
-            _Entity.UZADD_DATE = this._Convert.ToDateTimeString(entity4.ZADD_DATE);
-            _Entity.UZADD_USER = entity4.ZADD_USER;
-            _Entity.UZCHG_DATE = this._Convert.ToDateTimeString(entity4.ZCHG_DATE);
-            _Entity.UZCHG_USER = entity4.ZCHG_USER;
-            _Entity.USECURITY_CODE1 = entity4.ZSECURITY_CODE1;
-            _Entity.USECURITY_CODE2 = entity4.ZSECURITY_CODE2;
-            _Entity.USECURITY_CODE3 = entity4.ZSECURITY_CODE3;
-            _Entity.USECURITY_CODE4 = entity4.ZSECURITY_CODE4;
-            _Entity.USECURITY_CODE5 = entity4.ZSECURITY_CODE5;
-            _Entity.USECURITY_CODE6 = entity4.ZSECURITY_CODE6;
+            _Entity.COMBO_CODE = entity.COMBO_CODE;
+            _Entity.COMBO_NAME1 = entity.COMBO_NAME1;
+            _Entity.COMBO_NAME2 = entity.COMBO_NAME2;
+            _Entity.COMBO_NAME3 = entity.COMBO_NAME3;
+            _Entity.COMBO_NAME4 = entity.COMBO_NAME4;
+            _Entity.UZADD_DATE = this._Convert.ToDateTimeString(entity.ZADD_DATE);
+            _Entity.UZADD_USER = entity.ZADD_USER;
+            _Entity.UZCHG_DATE = this._Convert.ToDateTimeString(entity.ZCHG_DATE);
+            _Entity.UZCHG_USER = entity.ZCHG_USER;
+            _Entity.USECURITY_CODE1 = entity.ZSECURITY_CODE1;
+            _Entity.USECURITY_CODE2 = entity.ZSECURITY_CODE2;
+            _Entity.USECURITY_CODE3 = entity.ZSECURITY_CODE3;
+            _Entity.USECURITY_CODE4 = entity.ZSECURITY_CODE4;
+            _Entity.USECURITY_CODE5 = entity.ZSECURITY_CODE5;
+            _Entity.USECURITY_CODE6 = entity.ZSECURITY_CODE6;
             _Entity.DATA_STATUS_CODE = "Verified";
             return _Entity;
         }
@@ -384,27 +383,27 @@ namespace Ixlelin.UserPanel
             EntityObject objTarget = base.Trans.RetrieveEntity(this.objRetrieveEntity);
             if (objTarget != null)
             {
-                ZNCOMHDMEntity entity2 = (ZNCOMHDMEntity) objTarget;
-                if (entity2.Verified)
+                ZNCOMHDMEntity entity = (ZNCOMHDMEntity) objTarget;
+                if (entity.Verified)
                 {
-                    entity2.ZCHG_DATE = DateTime.Now;
-                    entity2.ZCHG_USER = base.ZZLOGON_ID;
-                    entity2.COMBO_CODE = _Entity.COMBO_CODE;
-                    entity2.COMBO_NAME1 = _Entity.COMBO_NAME1;
-                    entity2.COMBO_NAME2 = _Entity.COMBO_NAME2;
-                    entity2.COMBO_NAME3 = _Entity.COMBO_NAME3;
-                    entity2.COMBO_NAME4 = _Entity.COMBO_NAME4;
-                    base.Trans.SaveChanges(entity2);
-                    _Entity.UZADD_DATE = this._Convert.ToDateTimeString(entity2.ZADD_DATE);
-                    _Entity.UZADD_USER = entity2.ZADD_USER;
-                    _Entity.UZCHG_DATE = this._Convert.ToDateTimeString(entity2.ZCHG_DATE);
-                    _Entity.UZCHG_USER = entity2.ZCHG_USER;
-                    _Entity.USECURITY_CODE1 = entity2.ZSECURITY_CODE1;
-                    _Entity.USECURITY_CODE2 = entity2.ZSECURITY_CODE2;
-                    _Entity.USECURITY_CODE3 = entity2.ZSECURITY_CODE3;
-                    _Entity.USECURITY_CODE4 = entity2.ZSECURITY_CODE4;
-                    _Entity.USECURITY_CODE5 = entity2.ZSECURITY_CODE5;
-                    _Entity.USECURITY_CODE6 = entity2.ZSECURITY_CODE6;
+                    entity.ZCHG_DATE = DateTime.Now;
+                    entity.ZCHG_USER = base.ZZLOGON_ID;
+                    entity.COMBO_CODE = _Entity.COMBO_CODE;
+                    entity.COMBO_NAME1 = _Entity.COMBO_NAME1;
+                    entity.COMBO_NAME2 = _Entity.COMBO_NAME2;
+                    entity.COMBO_NAME3 = _Entity.COMBO_NAME3;
+                    entity.COMBO_NAME4 = _Entity.COMBO_NAME4;
+                    base.Trans.SaveChanges(entity);
+                    _Entity.UZADD_DATE = this._Convert.ToDateTimeString(entity.ZADD_DATE);
+                    _Entity.UZADD_USER = entity.ZADD_USER;
+                    _Entity.UZCHG_DATE = this._Convert.ToDateTimeString(entity.ZCHG_DATE);
+                    _Entity.UZCHG_USER = entity.ZCHG_USER;
+                    _Entity.USECURITY_CODE1 = entity.ZSECURITY_CODE1;
+                    _Entity.USECURITY_CODE2 = entity.ZSECURITY_CODE2;
+                    _Entity.USECURITY_CODE3 = entity.ZSECURITY_CODE3;
+                    _Entity.USECURITY_CODE4 = entity.ZSECURITY_CODE4;
+                    _Entity.USECURITY_CODE5 = entity.ZSECURITY_CODE5;
+                    _Entity.USECURITY_CODE6 = entity.ZSECURITY_CODE6;
                     _Entity.DATA_STATUS_CODE = "Verified";
                 }
                 else
@@ -448,11 +447,11 @@ namespace Ixlelin.UserPanel
                 CriteriaRetrieve objDetailRetrieve = new CriteriaRetrieve(typeof(ZNCOMDTMEntity));
                 this.objCondition = objDetailRetrieve.NewCondition();
                 this.objCondition.Equals("COMBO_CODE", _Entity.COMBO_CODE);
-                List<EntityObject> list2 = base.Trans.RetrieveEntitys(objDetailRetrieve);
-                for (int i = 0; i < list2.Count; i++)
+                List<EntityObject> details = base.Trans.RetrieveEntitys(objDetailRetrieve);
+                for (int i = 0; i < details.Count; i++)
                 {
-                    ZNCOMDTMEntity entity2 = (ZNCOMDTMEntity) list2[i];
-                    base.Trans.DeleteEntity(entity2);
+                    ZNCOMDTMEntity detail = (ZNCOMDTMEntity) details[i];
+                    base.Trans.DeleteEntity(detail);
                 }
             }
             else
