@@ -215,12 +215,12 @@ namespace Ixlelin.UserPanel
 
                 case "LOOKUP":
                 {
-                    ZZTrace.Debug(ZFILE_NAME, "...LOOKUP_COLUMN_NAME...[" + objEventArgs.Data["LOOKUP_COLUMN_NAME"], new object[0]);
-                    ZZTrace.Debug(ZFILE_NAME, "...LOOKUP_DATA...[" + objEventArgs.Data["LOOKUP_DATA"], new object[0]);
+                    ZZTrace.Debug(ZFILE_NAME, "...LOOKUP_COLUMN_NAME...[" + objEventArgs.Data["LOOKUP_COLUMN_NAME"]);
+                    ZZTrace.Debug(ZFILE_NAME, "...LOOKUP_DATA...[" + objEventArgs.Data["LOOKUP_DATA"]);
                     string columnNames = objEventArgs.Data["LOOKUP_COLUMN_NAME"];
                     string lookupData = objEventArgs.Data["LOOKUP_DATA"];
                     columnNames = columnNames + ";";
-                    foreach (string propertyName in columnNames.Split(new char[] { ';' }))
+                    foreach (string propertyName in columnNames.Split(';'))
                     {
                         if (objEventArgs.Data.Count > 1)
                         {
@@ -253,7 +253,7 @@ namespace Ixlelin.UserPanel
             }
             this._DataPermission.AccessCondition(this.objCondition);
             List<ZNCOMHDMEntity> list = base.Trans.RetrieveEntitys<ZNCOMHDMEntity>(objRetrieve);
-            ZZTrace.Debug(ZFILE_NAME, "...123456...[" + list.Count, new object[0]);
+            ZZTrace.Debug(ZFILE_NAME, "...123456...[" + list.Count);
             if ((list.Count == 0) && (objEventArgs.UDEF_CODE == "NEXT"))
             {
                 _Entity.Exceptions.Add(new LogisticException("COMBO_CODE", "DataEOF", "DataEOF"));
@@ -450,8 +450,7 @@ namespace Ixlelin.UserPanel
                 List<EntityObject> details = base.Trans.RetrieveEntitys(objDetailRetrieve);
                 for (int i = 0; i < details.Count; i++)
                 {
-                    ZNCOMDTMEntity detail = (ZNCOMDTMEntity) details[i];
-                    base.Trans.DeleteEntity(detail);
+                    base.Trans.DeleteEntity(details[i]);
                 }
             }
             else
