@@ -398,7 +398,6 @@ namespace Ixlelin.UserPanel
 		{			
 			_UID02605AV.OnInit(objHttpContext);
 
-			DbName			= _UID02605AV.DbName		;
 			DbName				= _UID02605AV.DbName		;
 			ZZEventArgs			= _UID02605AV.ZZEventArgs	;
 			ZZVIEW_STATUS_CODE	= _UID02605AV.ZZVIEW_STATUS_CODE;
