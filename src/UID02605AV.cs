@@ -427,7 +427,6 @@ private Ixlelin.Framework.UI.WebCaption objZNCOMHDM_XUID_CODE = new Ixlelin.Fram
 	       // The caption always shows this screen's own UID, whatever the entity holds.
 	       this.objZNCOMHDM_XUID_CODE.Text = "UID02605A";
 	       oXForm.AuthObject(this.objZNCOMHDM_XUID_CODE);
-	       string ZZlbl_XUID_CODE = _Captions.Caption(UID_CODE, "lbl_XUID_CODE");
 	       // Dependencies are processed after all form objects exist, and the form is added to the
 	       // window only after that.
 	       objXDepend.Process();
